@@ -11,8 +11,8 @@ public static class Program {
 	public static void Main() {
 		Scenes.Register();
 		Host.Load("menu");
-		string line = "";
-		Console.WriteLine(Step(line));
+		Console.WriteLine(Step(""));
+		string line;
 		while (!Host.quitting && (line = Console.ReadLine()) != null) {
 			Console.WriteLine(Step(line));
 		}
