@@ -43,8 +43,8 @@ namespace UnityEngine {
 			float nearest = maxDistance;
 			foreach (var sphere in Host.All<Collider>()) {
 				Vector3 to = sphere.transform.position - ray.origin;
-				float along = Dot(to, ray.direction), across = Dot(to, to) - along * along, square = sphere.radius * sphere.radius;
-				if (Dot(to, to) <= square || across > square) continue;
+				float apart = Dot(to, to), along = Dot(to, ray.direction), across = apart - along * along, square = sphere.radius * sphere.radius;
+				if (apart <= square || across > square) continue;
 				float enter = along - Mathf.Sqrt(square - across);
 				if (enter >= 0 && enter <= nearest) {
 					nearest = enter;
