@@ -12,7 +12,6 @@ public class autoPat : MonoBehaviour {
 	}
 
 		if (other.tag == "p2") {
-			move1.hpNow--;
 		move1.auto=true;
 		move1.CurAmmoAut=30;
 	}

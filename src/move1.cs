@@ -105,6 +105,8 @@ public class move1 : MonoBehaviour {
 		
 		ap1= Screen.width/6.5f / 30 * CurAmmoAut;
 		dp1= Screen.width/6.5f / 5 * CurAmmoDeag;
+		// A dead player neither moves nor fights until die respawns both.
+		if (hpNow <= 0) return;
 
 		// This is the facing direction in world space at length 1. Forward moves 1 unit per second
 		// and backward 0.5.

@@ -51,6 +51,8 @@
     } 
     
     void Update() { 
+        // A dead player one neither moves nor fights until die respawns both.
+        if (PlayerOneController.hpNow <= 0) return;
         bool flag = true;
         // Melee reach is probed from the spawn point along the facing, 0.2 units deep.
         Ray ray = new Ray(spawn.transform.position, player.forward); 

@@ -95,6 +95,11 @@ public class Jobs {
 		Program.Step("p *66");
 		Assert.Equal(12, move1.hpNow);
 		Assert.Null(Find("hp"));
+		Host.Load("1x1");
+		Program.Step("' *7");
+		Program.Step("p *380");
+		Assert.Equal(30, move1.CurAmmoAut);
+		Assert.Equal(12, move1.hpNow);
 	}
 
 	[Fact]
@@ -170,6 +175,9 @@ public class Jobs {
 		Assert.False(Find("Main Camera").camera.enabled);
 		Assert.Equal(0.1f, Time.timeScale);
 		Assert.False(Find("p1").GetComponent<PlayerOneController>().enabled);
+		Program.Step("p ' *30");
+		Assert.Equal(3, At("p2").z, 3);
+		Assert.Equal(180, Find("p2").transform.eulerAngles.y, 2);
 		Program.Step("click:550,250");
 		Assert.Equal(1, die.win);
 		Assert.Equal(0, move1.hpNow);
@@ -235,6 +243,9 @@ public class Jobs {
 		Assert.Equal("soldierDieBack", Find("p1").animation.playing);
 		Assert.True(Find("Camera2").camera.enabled);
 		Assert.False(Find("p2").GetComponent<move1>().enabled);
+		Program.Step("w d *30");
+		Assert.Equal(-3, At("p1").z, 3);
+		Assert.Equal(0, Find("p1").transform.eulerAngles.y, 2);
 		Program.Step("click:10,10");
 		Assert.Equal(1, die.P2Wins);
 		Program.Step("click:550,400");
