@@ -18,12 +18,12 @@ public class camera : MonoBehaviour {
 		// The camera sits above the midpoint of the two players on the ground plane.
 		camPosx = (p1Posx + p2Posx) /2;
 		camPosz= (p1Posz + p2Posz) /2;
-		Vector3 height= p2.position-p1.position;
-		float cam1 = height.x*height.x;
-		float cam2 = height.z*height.z;
+		Vector3 between= p2.position-p1.position;
+		float squareX = between.x*between.x;
+		float squareZ = between.z*between.z;
 		// Height grows with the distance between the players. If they are 3 apart in x and 4 in z,
 		// this gives sqrt(27+48) ≈ 8.66, times DistanceScale, plus 2.
-		float cam3 = Mathf.Sqrt(3*cam1+3*cam2)*DistanceScale +2;
-		cam.transform.position = new Vector3(camPosx,cam3,camPosz);
+		float height = Mathf.Sqrt(3*squareX+3*squareZ)*DistanceScale +2;
+		cam.transform.position = new Vector3(camPosx,height,camPosz);
 }
 }
