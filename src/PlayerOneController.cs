@@ -62,7 +62,7 @@ public class PlayerOneController : MonoBehaviour {
 	
 	void Update(){	
 		bool t=true;
-		Ray menn = new Ray(GameObject.Find("Spawn").transform.position, p1.forward);
+		Ray ray = new Ray(GameObject.Find("Spawn").transform.position, p1.forward);
 		RaycastHit hit;
 		// Death is checked every frame. It slows time to 0.1, switches the view to Camera2, stops
 		// player two and empties ammo. die restores all of this on respawn.
@@ -148,7 +148,7 @@ public class PlayerOneController : MonoBehaviour {
 						if (attack == 3) {
 								// The knife reaches 0.1 units ahead of Spawn. It takes 0.5 health
 								// for every frame the key is held on contact.
-								if (Physics.Raycast (menn, out hit, 0.1f)) {
+								if (Physics.Raycast (ray, out hit, 0.1f)) {
 										if (hit.collider.tag == "p2") {
 												
 												move1.hpNow -= 0.5f;
@@ -184,8 +184,8 @@ public class PlayerOneController : MonoBehaviour {
 				}					
 				// Each touch is tested against every button, so several fingers can act in one
 				// frame. The knife reach here is 0.09 rather than 0.1.
-				int avt = Input.touchCount;
-		for (int i = 0; i < avt; ++i) {
+				int count = Input.touchCount;
+		for (int i = 0; i < count; ++i) {
 			Touch touch = Input.GetTouch(i);
 			if(fire.HitTest(touch.position))
 			{
@@ -220,7 +220,7 @@ public class PlayerOneController : MonoBehaviour {
 						}
 				}
 				if (attack == 3) {
-						if (Physics.Raycast (menn, out hit, 0.09f)) {
+						if (Physics.Raycast (ray, out hit, 0.09f)) {
 								if (hit.collider.tag == "p2") {
 										
 										move1.hpNow -= 0.5f;

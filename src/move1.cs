@@ -71,7 +71,7 @@ public class move1 : MonoBehaviour {
 	}
 	void Update(){	
 		bool t=true;
-		Ray men = new Ray(GameObject.Find("Spawn1").transform.position, p1.forward);
+		Ray ray = new Ray(GameObject.Find("Spawn1").transform.position, p1.forward);
 		RaycastHit hit;
 		// On death it switches to Camera1, slows time to 0.1, disables player one and empties this
 		// player's ammo. die undoes this on respawn.
@@ -188,7 +188,7 @@ public class move1 : MonoBehaviour {
 						if (attack == 3) {
 								// The knife reaches 0.2 units from Spawn1 by key and 0.1 by touch.
 								// Each frame of contact takes 0.5 from player one.
-								if (Physics.Raycast (men, out hit, 0.2f)) {
+								if (Physics.Raycast (ray, out hit, 0.2f)) {
 										if (hit.collider.tag == "p1") {
 												
 												PlayerOneController.hpNow -= 0.5f;
@@ -222,8 +222,8 @@ public class move1 : MonoBehaviour {
 						automat.color=Color.gray;
 						deagle.color=Color.gray;
 				}					
-				int avt = Input.touchCount;
-		for (int i = 0; i < avt; ++i) {
+				int count = Input.touchCount;
+		for (int i = 0; i < count; ++i) {
 			Touch touch = Input.GetTouch(i);
 			// Each touch that misses a movement button sets it back to gray, and forward also to
 			// idle. With several fingers down, the last touch tested decides those colours.
@@ -298,7 +298,7 @@ public class move1 : MonoBehaviour {
 				}
 				
 				if (attack == 3) {
-					if (Physics.Raycast (men, out hit, 0.1f)) {
+					if (Physics.Raycast (ray, out hit, 0.1f)) {
 						if (hit.collider.tag == "p1") {
 							
 							PlayerOneController.hpNow -= 0.5f;
