@@ -61,7 +61,6 @@ public class PlayerOneController : MonoBehaviour {
 	}
 	
 	void Update(){	
-		bool t=true;
 		Ray ray = new Ray(GameObject.Find("Spawn").transform.position, p1.forward);
 		RaycastHit hit;
 		// Death is checked every frame. It slows time to 0.1, switches the view to Camera2, stops
@@ -72,8 +71,7 @@ public class PlayerOneController : MonoBehaviour {
 			GameObject.Find ("Main Camera").camera.enabled = false;
 			GameObject.Find ("Camera2").camera.enabled = true;	
 			Time.timeScale=0.1f;
-			 move1 m1 = GameObject.Find ("p2").GetComponent<move1> ();
-			m1.enabled = false;
+			GameObject.Find ("p2").GetComponent<move1> ().enabled = false;
 			CurAmmoAut = 0;
 			CurAmmoDeag = 0;
 		} 
@@ -161,7 +159,7 @@ public class PlayerOneController : MonoBehaviour {
 				}
 				// The rifle can only be selected after a pickup. A cooldown of 0 lets it fire once
 				// per frame.
-				if(Input.GetKey("1")&auto==t) {
+				if(Input.GetKey("1")&auto) {
 						attack = 1;
 						automat.color = Color.white;
 						deagle.color=Color.gray;
@@ -169,7 +167,7 @@ public class PlayerOneController : MonoBehaviour {
 						ShootSpeedAut = 0;
 				}
 				// Selecting the pistol sets a 2 second cooldown between shots.
-				if(Input.GetKey("2")&deag==t) {
+				if(Input.GetKey("2")&deag) {
 						attack = 2;
 						deagle.color = Color.white;
 						automat.color=Color.gray;
@@ -231,7 +229,7 @@ public class PlayerOneController : MonoBehaviour {
 						
 				}
 		}
-			if(automat.HitTest(touch.position)&auto==t)
+			if(automat.HitTest(touch.position)&auto)
 			{
 					attack = 1;
 					automat.color = Color.white;
@@ -239,7 +237,7 @@ public class PlayerOneController : MonoBehaviour {
 					knife.color=Color.gray;
 					ShootSpeedAut = 0;
 			}
-				if(deagle.HitTest(touch.position)&deag==t)
+				if(deagle.HitTest(touch.position)&deag)
 				{
 					attack = 2;
 					deagle.color = Color.white;

@@ -49,11 +49,9 @@ public class die : MonoBehaviour {
 										Time.timeScale = 1f;
 										GameObject.Find ("Main Camera").camera.enabled = true;
 										GameObject.Find ("Camera1").camera.enabled = false;
-										PlayerOneController m = GameObject.Find ("p1").GetComponent<PlayerOneController> ();
-										m.enabled = true;
+										GameObject.Find ("p1").GetComponent<PlayerOneController> ().enabled = true;
 										GameObject.Find ("Camera2").camera.enabled = false;
-										move1 m1 = GameObject.Find ("p2").GetComponent<move1> ();
-										m1.enabled = true;
+										GameObject.Find ("p2").GetComponent<move1> ().enabled = true;
 										// Resetting window means the next death needs a fresh
 										// first click before it is counted.
 										window = 0;
@@ -85,11 +83,9 @@ public class die : MonoBehaviour {
 										Time.timeScale = 1f;
 										GameObject.Find ("Main Camera").camera.enabled = true;
 										GameObject.Find ("Camera1").camera.enabled = false;
-										PlayerOneController m = GameObject.Find ("p1").GetComponent<PlayerOneController> ();
-										m.enabled = true;
+										GameObject.Find ("p1").GetComponent<PlayerOneController> ().enabled = true;
 										GameObject.Find ("Camera2").camera.enabled = false;
-										move1 m1 = GameObject.Find ("p2").GetComponent<move1> ();
-										m1.enabled = true;
+										GameObject.Find ("p2").GetComponent<move1> ().enabled = true;
 										window = 0;
 								}
 						}	

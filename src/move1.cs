@@ -70,7 +70,6 @@ public class move1 : MonoBehaviour {
 		Gizmos.DrawRay(GameObject.Find("Spawn1").transform.position, direction);
 	}
 	void Update(){	
-		bool t=true;
 		Ray ray = new Ray(GameObject.Find("Spawn1").transform.position, p1.forward);
 		RaycastHit hit;
 		// On death it switches to Camera1, slows time to 0.1, disables player one and empties this
@@ -80,8 +79,7 @@ public class move1 : MonoBehaviour {
 			GameObject.Find ("Main Camera").camera.enabled = false;
 			GameObject.Find ("Camera1").camera.enabled = true;	
 			Time.timeScale=0.1f;
-			PlayerOneController m = GameObject.Find ("p1").GetComponent<PlayerOneController> ();
-			m.enabled = false;
+			GameObject.Find ("p1").GetComponent<PlayerOneController> ().enabled = false;
 		
 			
 			CurAmmoAut=0;
@@ -201,7 +199,7 @@ public class move1 : MonoBehaviour {
 				}
 				// The rifle can only be selected after a pickup. A cooldown of 0 allows one shot
 				// per frame.
-				if(Input.GetKey("9")&auto==t) {
+				if(Input.GetKey("9")&auto) {
 						attack = 1;
 						automat.color = Color.white;
 						deagle.color=Color.gray;
@@ -209,7 +207,7 @@ public class move1 : MonoBehaviour {
 						ShootSpeedAut = 0;
 				}
 				// Selecting the pistol sets a 2 second cooldown between shots.
-				if(Input.GetKey("0")&deag==t) {
+				if(Input.GetKey("0")&deag) {
 						attack = 2;
 						deagle.color = Color.white;
 						automat.color=Color.gray;
@@ -312,7 +310,7 @@ public class move1 : MonoBehaviour {
 				
 				
 			}
-			if(automat.HitTest(touch.position)&auto==t)
+			if(automat.HitTest(touch.position)&auto)
 			{
 					attack = 1;
 					automat.color = Color.white;
@@ -321,7 +319,7 @@ public class move1 : MonoBehaviour {
 					ShootSpeedAut = 0;
 
 			}
-			if(deagle.HitTest(touch.position)&deag==t)
+			if(deagle.HitTest(touch.position)&deag)
 			{
 				attack = 2;
 				deagle.color = Color.white;

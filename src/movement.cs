@@ -53,7 +53,6 @@
     void Update() { 
         // A dead player one neither moves nor fights until die respawns both.
         if (PlayerOneController.hpNow <= 0) return;
-        bool flag = true;
         // Melee reach is probed from the spawn point along the facing, 0.2 units deep.
         Ray ray = new Ray(spawn.transform.position, player.forward); 
         // Local forward turned to world space, so running follows the current heading.
@@ -171,9 +170,8 @@
                 }
             }
         }
-        // Non-short-circuit & with a comparison to true; the slot switches only once the static
-        // flag is set.
-        if (Input.GetKey(move[5])&auto==flag) { 
+        // Non-short-circuit &; the slot switches only once the static flag is set.
+        if (Input.GetKey(move[5])&auto) { 
             attack=1;
             tex_move[5].color=Color.white; 
             tex_move[6].color=Color.gray; 
@@ -181,7 +179,7 @@
             // Zero cooldown makes this firearm fire once per frame while ammo lasts.
             ShootSpeedAut=0;
         } 
-        if (Input.GetKey(move[6])&deag==flag) {
+        if (Input.GetKey(move[6])&deag) {
             attack=2;
             tex_move[6].color=Color.white; 
             tex_move[5].color=Color.gray; 
