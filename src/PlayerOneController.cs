@@ -94,8 +94,8 @@ public class PlayerOneController : MonoBehaviour {
 		
 
 		// The rifle bar is b wide at 30 rounds. The pistol bar is b wide at 5 rounds.
-		ap1= Screen.width/6.5f / 30 * CurAmmoAut;
-		dp1= Screen.width/6.5f / 5 * CurAmmoDeag;
+		ap1= b / 30 * CurAmmoAut;
+		dp1= b / 5 * CurAmmoDeag;
 		// A dead player fires and strikes no more until die respawns both.
 		if (hpNow <= 0) return;
 		// The fire button stays lit while the shot cooldown counts down.

@@ -101,14 +101,14 @@ public class move1 : MonoBehaviour {
 		fire.pixelInset = new Rect (1-b, 1-2*(b+a), b, b);
 		forw.pixelInset = new Rect (1-2*(b+a), 1-2*(b+a),  b, b);
 		
-		ap1= Screen.width/6.5f / 30 * CurAmmoAut;
-		dp1= Screen.width/6.5f / 5 * CurAmmoDeag;
+		ap1= b / 30 * CurAmmoAut;
+		dp1= b / 5 * CurAmmoDeag;
 		// A dead player neither moves nor fights until die respawns both.
 		if (hpNow <= 0) return;
 
 		// This is the facing direction in world space at length 1. Forward moves 1 unit per second
 		// and backward 0.5.
-		moveDirection = new Vector3(0,0,1);
+		moveDirection = Vector3.forward;
 		moveDirection = p1.TransformDirection(moveDirection);
 		if (Input.GetKey ("p")) {
 			controller.Move (moveDirection  * Time.deltaTime); 

@@ -56,7 +56,7 @@
         // Melee reach is probed from the spawn point along the facing, 0.2 units deep.
         Ray ray = new Ray(spawn.transform.position, player.forward); 
         // Local forward turned to world space, so running follows the current heading.
-        moveDirection = new Vector3(0, 0, 1); 
+        moveDirection = Vector3.forward; 
         moveDirection = player.TransformDirection (moveDirection); 
         if (Input.GetKey(move[1])) { 
     	    controller.Move(moveDirection * Time.deltaTime); 
