@@ -54,7 +54,7 @@ public static class Program {
 			var view = GameObject.Find("Main Camera").transform.position;
 			var shown = Host.scene.Where(o => o.camera != null && o.camera.enabled).Select(o => o.name);
 			state += $" | camera ({N(view.x)}, {N(view.y)}, {N(view.z)}) shown {string.Join(", ", shown)}";
-			state += $" | time {N(Time.timeScale)} | wins {die.win}-{die.P2Wins}";
+			state += $" | time {N(Time.timeScale)} | wins {die.P1Wins}-{die.P2Wins}";
 		}
 		return string.Concat(new[] { state }.Concat(Host.drawn.Select(d => "\n  " + d)));
 	}

@@ -9,7 +9,7 @@ public class die : MonoBehaviour {
 	public Transform P2RespawnPoint;
 	public float Spacing;
 	public float ButtonSize;
-	public static int win = 0;
+	public static int P1Wins = 0;
 	public static int P2Wins=0;
 
 	public Texture2D[] Player2WinImages;
@@ -27,16 +27,16 @@ public class die : MonoBehaviour {
 		if (move1.hpNow <= 0) {
 						if (window == 0 && GUI.Button (new Rect (0, 0, Screen.width, Screen.height), string.Empty)) {
 								window = 1;
-								win++;
+								P1Wins++;
 						}
 						if (window == 1) {
-								// win and P2Wins index the image arrays directly, so each array
+								// P1Wins and P2Wins index the image arrays directly, so each array
 								// needs entries 0 through 5.
-								if (GUI.Button (new Rect (Screen.width / 2, Screen.height /3+ButtonSize, ButtonSize, ButtonSize), Player1WinImages [win]) || GUI.Button (new Rect (Screen.width / 2, Screen.height /3, ButtonSize, ButtonSize), Player2WinImages [P2Wins])) {
+								if (GUI.Button (new Rect (Screen.width / 2, Screen.height /3+ButtonSize, ButtonSize, ButtonSize), Player1WinImages [P1Wins]) || GUI.Button (new Rect (Screen.width / 2, Screen.height /3, ButtonSize, ButtonSize), Player2WinImages [P2Wins])) {
 										// At five wins both tallies reset and the level reloads.
 										// The respawn code below still runs in this same click.
-										if (win == 5) {
-												win = 0;
+										if (P1Wins == 5) {
+												P1Wins = 0;
 												P2Wins = 0;
 												Application.LoadLevel ("1x1");
 										}
@@ -57,7 +57,7 @@ public class die : MonoBehaviour {
 										window = 0;
 								}
 						}
-						if (win == 5) {
+						if (P1Wins == 5) {
 								GUI.Label (new Rect (Screen.width / 3, Screen.height / 4, Screen.width, Screen.height), "Игрок 1 выиграл!");
 						}
 
@@ -70,9 +70,9 @@ public class die : MonoBehaviour {
 								P2Wins++;
 						}
 						if (window == 1) {
-								if (GUI.Button (new Rect (Screen.width / 2, Screen.height / 3+ButtonSize, ButtonSize, ButtonSize), Player1WinImages [win]) || GUI.Button (new Rect (Screen.width / 2, Screen.height / 3, ButtonSize, ButtonSize), Player2WinImages [P2Wins])) {
+								if (GUI.Button (new Rect (Screen.width / 2, Screen.height / 3+ButtonSize, ButtonSize, ButtonSize), Player1WinImages [P1Wins]) || GUI.Button (new Rect (Screen.width / 2, Screen.height / 3, ButtonSize, ButtonSize), Player2WinImages [P2Wins])) {
 										if (P2Wins == 5) {
-												win = 0;
+												P1Wins = 0;
 												P2Wins = 0;
 												Application.LoadLevel ("1x1");
 										}

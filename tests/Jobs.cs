@@ -18,7 +18,7 @@ public class Jobs {
 		PlayerOneController.hpNow = move1.hpNow = 10;
 		PlayerOneController.CurAmmoAut = PlayerOneController.CurAmmoDeag = move1.CurAmmoAut = move1.CurAmmoDeag = 0;
 		PlayerOneController.auto = PlayerOneController.deag = move1.auto = move1.deag = false;
-		die.win = die.P2Wins = 0;
+		die.P1Wins = die.P2Wins = 0;
 		Host.Load("1x1");
 	}
 
@@ -179,7 +179,7 @@ public class Jobs {
 		Assert.Equal(3, At("p2").z, 3);
 		Assert.Equal(180, Find("p2").transform.eulerAngles.y, 2);
 		Program.Step("click:550,250");
-		Assert.Equal(1, die.win);
+		Assert.Equal(1, die.P1Wins);
 		Assert.Equal(0, move1.hpNow);
 		Program.Step("click:550,250");
 		Assert.Equal(10, move1.hpNow);
@@ -257,13 +257,13 @@ public class Jobs {
 	[Fact]
 	public void FifthWinShowsTheWinnerResetsTheTalliesAndReloads() {
 		var first = Find("p1");
-		die.win = 4;
+		die.P1Wins = 4;
 		die.P2Wins = 3;
 		move1.hpNow = 0;
 		Program.Step("");
 		Assert.Contains("label \"Игрок 1 выиграл!\"", Program.Step("click:10,10"));
 		Program.Step("click:550,250");
-		Assert.Equal(0, die.win);
+		Assert.Equal(0, die.P1Wins);
 		Assert.Equal(0, die.P2Wins);
 		Assert.NotSame(first, Find("p1"));
 	}
